@@ -123,9 +123,9 @@ public class PassInfoPanel : UIBoxBase
         CurLvRange.SetText(PassHandler.Rank[PassHandler.curGamePass - 1].ToString());
         for (int i = 0; i < stars.Count; i++)
         {
-            // PassInfo is read with curGamePass directly, not minus one; a pass with 2 stars
-            // lights Star1 and Star2 and leaves Star3 off.
-            stars[i].SetActive(PassHandler.PassInfo[PassHandler.curGamePass] > i);
+            // PassInfo is indexed like HighScores; a pass with 2 stars lights Star1 and Star2 and
+            // leaves Star3 off.
+            stars[i].SetActive(PassHandler.PassInfo[PassHandler.curGamePass - 1] > i);
         }
         // A new idle render unit is built on every show, and OnHide releases it, so each show must
         // be paired with a hide.
@@ -180,6 +180,7 @@ public class PassInfoPanel : UIBoxBase
     /// </summary>
     private void OnStartGame(GameObject go)
     {
+        GameStateManager.Instance.ChangeGS<GSGame>();
     }
 
     void OnGameInsideQuitConfirm(GameObject go)

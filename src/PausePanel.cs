@@ -109,6 +109,9 @@ public class PausePanel : UIBoxBase
     /// </summary>
     public void RestartGame()
     {
+        Hide();
+        TimeManager.Instance.GameResume();
+        GameStateManager.Instance.ChangeGS<GSGame>();
     }
 
 
@@ -128,9 +131,9 @@ public class PausePanel : UIBoxBase
     public void BackMapGame()
     {
         Hide();
-        // Resumes the clock paused in OnShow; the pause panel itself does not change the game
-        // state here.
+        // Resumes the clock paused in OnShow, then leaves the game for the main state.
         TimeManager.Instance.GameResume();
+        GameStateManager.Instance.ChangeGS<GSMain>();
     }
 
 }

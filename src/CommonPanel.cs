@@ -1,0 +1,6 @@
+/// <summary>
+/// A page the scripts only show and hide.
+/// </summary>
+public class CommonPanel : UIBoxBase
+{
+}

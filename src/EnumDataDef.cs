@@ -1,0 +1,8 @@
+public class EnumDataDef
+{
+    public enum AudioType
+    {
+        Sound,
+        Music
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Owns the environment of the run: its road.
+/// </summary>
+public class EnvironmentManager : SingletonNoMono<EnvironmentManager>
+{
+    private StaticRoad mRoad;
+
+    public StaticRoad CreateEnvironment()
+    {
+        ReleaseEnvironment();
+        mRoad = new GameObject("Environment").AddComponent<StaticRoad>();
+        return mRoad;
+    }
+
+    public void ReleaseEnvironment()
+    {
+        if (mRoad != null)
+            Object.Destroy(mRoad.gameObject);
+    }
+}

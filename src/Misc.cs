@@ -1,0 +1,7 @@
+public static class Misc
+{
+    public static float Abs(float value)
+    {
+        return value < 0 ? -value : value;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Arguments handed to timer callbacks and coroutines.
+/// </summary>
+public class ParamTable
+{
+}

@@ -1,0 +1,4 @@
+public class PetDataHandle
+{
+    public int curPetId = 2101;
+}
