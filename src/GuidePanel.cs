@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The tutorial overlay. It raises a step's target above itself, as GuideBase.PopUpButton does,
@@ -25,6 +26,11 @@ public class GuidePanel : UIBoxBase
         }
         canvas.overrideSorting = true;
         canvas.sortingOrder = 5;
+        // A raised object takes clicks through its own raycaster.
+        if (go.GetComponent<GraphicRaycaster>() == null)
+        {
+            go.AddComponent<GraphicRaycaster>();
+        }
         mRaised.Add(go);
     }
 
