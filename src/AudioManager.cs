@@ -6,7 +6,7 @@ public class AudioManager : SingletonNoMono<AudioManager>
     /// Plays the clip Audio/(name) from a source under parent after delay seconds; a source that
     /// does not loop and is autoDestroy goes when the clip ends.
     /// </summary>
-    public AudioSource PlayAudio(string name, Transform parent, bool loop, bool autoDestroy, EnumDataDef.AudioType type, float delay)
+    public void PlayAudio(string name, Transform parent, bool loop, bool autoDestroy, EnumDataDef.AudioType type, float delay)
     {
         GameObject go = new GameObject(type + "_" + name);
         go.transform.SetParent(parent, false);
@@ -16,6 +16,5 @@ public class AudioManager : SingletonNoMono<AudioManager>
         source.PlayDelayed(delay);
         if (autoDestroy && !loop)
             Object.Destroy(go, delay + source.clip.length);
-        return source;
     }
 }

@@ -7,11 +7,10 @@ public class CreateBattleSpaceManager : SingletonNoMono<CreateBattleSpaceManager
 {
     private GameObject mGameScene;
 
-    public GameObject CreateGameScene()
+    public void CreateGameScene()
     {
         ExitGameScene();
         mGameScene = new GameObject("GameScene");
-        return mGameScene;
     }
 
     public void ExitGameScene()

@@ -7,11 +7,10 @@ public class EnvironmentManager : SingletonNoMono<EnvironmentManager>
 {
     private StaticRoad mRoad;
 
-    public StaticRoad CreateEnvironment()
+    public void CreateEnvironment()
     {
         ReleaseEnvironment();
         mRoad = new GameObject("Environment").AddComponent<StaticRoad>();
-        return mRoad;
     }
 
     public void ReleaseEnvironment()

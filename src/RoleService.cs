@@ -7,11 +7,10 @@ public class RoleService : SingletonNoMono<RoleService>
 {
     private GameObject mRole;
 
-    public GameObject CreateRole(int roleID)
+    public void CreateRole(int roleID)
     {
         ClearRole();
         mRole = new GameObject("Role" + roleID);
-        return mRole;
     }
 
     public void ClearRole()

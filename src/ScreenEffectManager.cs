@@ -7,8 +7,8 @@ public class ScreenEffectManager : SingletonNoMono<ScreenEffectManager>
     /// <summary>
     /// Plays the full-screen effect prefab of that id on the UI canvas.
     /// </summary>
-    public float CreateScreenEffect(int id)
+    public void CreateScreenEffect(int id)
     {
-        return MiscUIAnimation.EffectStaticPlay(UIManager.Instance.GetCanvasTrans(), string.Format(ScreenEffectPath, id), Vector3.one);
+        MiscUIAnimation.EffectStaticPlay(UIManager.Instance.GetCanvasTrans(), string.Format(ScreenEffectPath, id), Vector3.one);
     }
 }

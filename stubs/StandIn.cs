@@ -41,7 +41,7 @@ namespace UnityEngine
             sRoutines.Clear();
             sDestroys.Clear();
             Time.timeScale = 1f;
-            Time.time = Time.realtimeSinceStartup = Time.deltaTime = Time.unscaledDeltaTime = 0f;
+            Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0f;
             Input.sHeld = Input.sDown = Input.sUp = false;
             Input.sTouches = new Touch[0];
             Application.platform = RuntimePlatform.WindowsEditor;
@@ -50,7 +50,6 @@ namespace UnityEngine
 
         public static void Frame(float deltaTime)
         {
-            Time.unscaledDeltaTime = deltaTime;
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += deltaTime;
