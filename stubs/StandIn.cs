@@ -53,6 +53,8 @@ namespace UnityEngine
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += deltaTime;
+            // Coroutines started during this frame first resume in the next one.
+            Routine[] routines = sRoutines.ToArray();
 
             foreach (MonoBehaviour behaviour in Running())
             {
@@ -64,7 +66,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour behaviour in Running().Where(b => b.mStarted))
                 Send(behaviour, "Update");
-            foreach (Routine routine in sRoutines.ToArray())
+            foreach (Routine routine in routines)
             {
                 if (Time.time >= routine.wakeTime)
                     Step(routine);
