@@ -110,8 +110,7 @@ public class GuidePanel : UIBoxBase
 
     public void Step14UseRoleFinished(GameObject from, GameObject to)
     {
-        UnPopAllButton();
-        Raise(to);
+        Step14Switched(from, to);
     }
 
     public void Step14Finished(GameObject go)

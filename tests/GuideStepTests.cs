@@ -60,10 +60,7 @@ public class GuideStepTests : GameTest
     public void Step14_UnlocksRole3101ToLevel60_CountsSwitchPresses_ThenUseAndBegin(int presses)
     {
         Player.GuideGroup[1] = Player.GuideGroup[2] = Player.GuideGroup[3] = 1;
-        Button("Switch");
-        Button("Use");
-        Button("Begin");
-        GuideManager.Instance.StartGuide(new GuidStep14StartCharacter(Ui("Switch").GetComponent<UIButton>(), Ui("Use").GetComponent<UIButton>(), Ui("Begin").GetComponent<UIButton>(), presses));
+        GuideManager.Instance.StartGuide(new GuidStep14StartCharacter(Button("Switch"), Button("Use"), Button("Begin"), presses));
         Assert.Equal(60, DataCenter.Instance.RoleDataHandle.RoleLevels[3101]);
         for (int i = 0; i < presses; i++)
         {
