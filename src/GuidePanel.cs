@@ -45,9 +45,9 @@ public class GuidePanel : UIBoxBase
     }
 
     /// <summary>
-    /// The next click on go clears this handler, lowers what was raised and finishes the step.
+    /// The next click on go clears this handler, lowers what was raised and finishes the steps.
     /// </summary>
-    private void FinishOnClick(GameObject go, int guideID)
+    private void FinishOnClick(GameObject go, params int[] guideIDs)
     {
         EventTriggerListener listener = EventTriggerListener.Get(go);
         EventTriggerListener.VoidDelegate handler = null;
@@ -55,7 +55,8 @@ public class GuidePanel : UIBoxBase
         {
             listener.onClick -= handler;
             UnPopAllButton();
-            GuideManager.Instance.FinishGuide(guideID);
+            foreach (int guideID in guideIDs)
+                GuideManager.Instance.FinishGuide(guideID);
         };
         listener.onClick = handler;
     }
@@ -70,7 +71,8 @@ public class GuidePanel : UIBoxBase
     public void StartStep3(GameObject go) { RaiseAndFinishOnClick(go, 3); }
     public void StartStep4(GameObject go) { RaiseAndFinishOnClick(go, 4); }
     public void StartStep6(GameObject go) { RaiseAndFinishOnClick(go, 6); }
-    public void StartStep7() { FinishOnClick(Mask, 7); }
+    // Step 15 reuses step 7's overlay; FinishGuide ignores the one that was not started.
+    public void StartStep7() { FinishOnClick(Mask, 7, 15); }
     public void StartStep8(GameObject go) { RaiseAndFinishOnClick(go, 8); }
     public void StartStep9(GameObject go) { RaiseAndFinishOnClick(go, 9); }
     public void StartStep10(GameObject go) { RaiseAndFinishOnClick(go, 10); }

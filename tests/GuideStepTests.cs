@@ -34,11 +34,16 @@ public class GuideStepTests : GameTest
         Player.GuideGroup[1] = Player.GuideGroup[2] = Player.GuideGroup[3] = 1;
         DataCenter.Instance.RoleDataHandle.UnlockRole(3101);
         DataCenter.Instance.RoleDataHandle.AddRoleLevel(3101, 59);
-        GuideManager.Instance.StartGuide(new GuidStep15AutoPassInfo());
+        GuidStep15AutoPassInfo step15 = new GuidStep15AutoPassInfo();
+        bool finished = false;
+        step15.OnGuidFinished += manual => finished = manual;
+        GuideManager.Instance.StartGuide(step15);
         Assert.IsType<GuidStep16Start4thPass>(GuideManager.Instance.CurGuide);
         Assert.Equal(4, DataCenter.Instance.PassData.curGamePass);
         Assert.Equal(3101, DataCenter.Instance.RoleDataHandle.curRoleID);
         Assert.Equal("60", Text("PassInfoPanel/IdleBoard/PowerUp/ScorIncValue"));
+        Click("GuidePanel/Mask");
+        Assert.True(finished);
     }
 
     [Fact]

@@ -66,9 +66,9 @@ public class PassInfoPanelTests : GameTest
     {
         Player.GuideGroup[2] = Player.GuideGroup[3] = groupTwoAndThree;
         Player.GuideGroup[4] = groupFour;
-        DataCenter.Instance.RoleDataHandle.UnlockRole(3101);
         Open<PassInfoPanel>();
         Assert.Equal(step, GuideManager.Instance.CurGuide == null ? null : GuideManager.Instance.CurGuide.GetType());
         Assert.Equal(step == null, Shown("PassInfoPanel/Finger"));
+        Assert.True(Shown("CommonPanel"));
     }
 }
