@@ -140,7 +140,7 @@ public partial class EndlessPanel : UIBoxBase
         contentRect.sizeDelta = new Vector2(300, contentHeights);
         //元素的定位
         //遍历滚动条容器来订阅TaskItem元素
-        Vector3 pos = new Vector3(175, -contentRect.rect.height, 0);
+        Vector3 pos = new Vector3(175, -contentRect.rect.height - Space, 0);
         int HeightIdx = 0;
         for (int i = 0; i < TowerTasks.Count; i++)
         {

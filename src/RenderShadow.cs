@@ -157,6 +157,29 @@ public class RenderShadow
         }
 
         mRenderObject = null;
+
+        // On low quality the projector sits on the render camera's object, released above.
+        if (null != mGameObject)
+        {
+            Object.Destroy(mGameObject);
+        }
+
+        mGameObject = null;
+        mProjector = null;
+
+        if (null != mShadowMaterial)
+        {
+            Object.Destroy(mShadowMaterial);
+        }
+
+        // Only the material made here is destroyed; the loaded FakeShadow asset is shared.
+        if (null != mProjectorMaterial && mProjectorMaterial.hideFlags == HideFlags.HideAndDontSave)
+        {
+            Object.Destroy(mProjectorMaterial);
+        }
+
+        mShadowMaterial = null;
+        mProjectorMaterial = null;
     }
 
     /// <summary>

@@ -112,8 +112,10 @@ public class SceneTests : GameTest
         Assert.Equal(5.25f, projector.orthographicSize, 3);
         Assert.Equal(projector.nearClipPlane + 50, projector.farClipPlane, 3);
         Assert.Equal(camera.farClipPlane - 10.5f, camera.nearClipPlane, 3);
+        Material multiply = projector.material;
         low.Destroy();
         Assert.True(camera == null);
+        Assert.True(multiply == null);
 
         QualitySettings.SetQualityLevel(3);
         GameObject other = new GameObject("Other");
@@ -125,6 +127,9 @@ public class SceneTests : GameTest
         Assert.Equal("Materials/Projector/FakeShadow", projector.material.name);
         Assert.Equal(7f, projector.orthographicSize);
         Assert.Null(projector.GetComponent<Camera>());
+        high.Destroy();
+        Assert.True(projector == null);
+        Assert.True(projector.material != null);
     }
 
     [Fact]
