@@ -48,7 +48,7 @@ public class DLActiviyExplicationPanel :UIBoxBase
     /// index must exist in dataMap. Index 2 adds the collected credit line, index 3 adds credit and
     /// totem lines, and other indexes show the explanation only.
     /// </summary>
-    public void setparam(int index)
+    public void SetParam(int index)
     {
         // All three texts are cleared first so extra lines from an earlier index do not remain
         // when the panel is reused.

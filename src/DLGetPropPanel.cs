@@ -12,7 +12,7 @@ public class DLGetPropPanel : UIBoxBase
         base.OnShow();
         RemoveDynamicElements();
         GetPropContextInfo context = (GetPropContextInfo)pData;
-        GetElement<UIImage>("Title").SetSprit(ObjectLoader.GetSpriteBySpriteHolder(context.imagePath + context.title));
+        GetElement<UIImage>("Title").SetSprite(ObjectLoader.GetSpriteBySpriteHolder(context.imagePath + context.title));
 
         UIElement template = GetElement<UIElement>("PropList/PropItem0");
         int index = 0;
@@ -20,7 +20,7 @@ public class DLGetPropPanel : UIBoxBase
         {
             index++;
             UIElement item = AddElement<UIElement>(template.gameObject, "PropItem" + index);
-            item.GetElement<UIImage>("Icon").SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(PropIconPath, prop.Key)));
+            item.GetElement<UIImage>("Icon").SetSprite(ObjectLoader.GetSpriteBySpriteHolder(string.Format(PropIconPath, prop.Key)));
             item.GetElement<UIText>("Num").SetText("x" + prop.Value);
             item.Show();
         }

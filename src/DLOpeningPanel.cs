@@ -15,7 +15,7 @@ public class DLOpeningPanel : UIBoxBase
     private UGUI.PlayTween ptStartBtn = null;
     private UGUI.PlayTween ptClickToContinue = null;
     #region 状态图
-    private UIImage Logoid = null;
+    private UIImage Logo = null;
     private const string CommonImagesPathLogo = "Image/DLOpeningPanel/Logo{0}";
     private UIImage BG = null;
     private const string CommonImagesPathBg = "Image/DLOpeningPanel/Background{0}";
@@ -33,7 +33,7 @@ public class DLOpeningPanel : UIBoxBase
         ClickToContinue = GetElement<UIImage>("StartBtn/ClickToContinue");
         ptStartBtn = StartBtn.GetComponent<UGUI.PlayTween>();
         ptClickToContinue = ClickToContinue.GetComponent<UGUI.PlayTween>();
-        Logoid = GetElement<UIImage>("Logo");
+        Logo = GetElement<UIImage>("Logo");
         BG = GetElement<UIImage>("BG");
         People = GetElement<UIImage>("People");
     }
@@ -57,13 +57,13 @@ public class DLOpeningPanel : UIBoxBase
             userData.AwardStars = userData.DLPropDataInfo[SurpriseID];
         }
         base.OnShow();
-        Logoid.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPathLogo, SingletonNoMono<SystemCaller>.Instance.V_Image_Function().ToString())));
+        Logo.SetSprite(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPathLogo, SingletonNoMono<SystemCaller>.Instance.V_Image_Function().ToString())));
         // Only style 1 swaps the background and character; other styles keep the images already
         // set.
         if(SingletonNoMono<SystemCaller>.Instance.V_ImageStyle()==1)
         {
-            BG.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPathBg, SingletonNoMono<SystemCaller>.Instance.V_Image_Function().ToString())));
-            People.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPathPeople, SingletonNoMono<SystemCaller>.Instance.V_Image_Function().ToString())));        
+            BG.SetSprite(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPathBg, SingletonNoMono<SystemCaller>.Instance.V_Image_Function().ToString())));
+            People.SetSprite(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPathPeople, SingletonNoMono<SystemCaller>.Instance.V_Image_Function().ToString())));        
         }
 
         if (null != ClickToContinue && null != ptClickToContinue)

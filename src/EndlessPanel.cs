@@ -71,7 +71,7 @@ public partial class EndlessPanel : UIBoxBase
             StringBuilder tmpStr = new StringBuilder();
             tmpStr.AppendFormat(isOnSelect ? OnSelectTaskIconPath : TaskIconPath,
                                 ConfigDataT<MissionNoEndData>.dataMap[id].missionIcon);
-            SetSprit(ObjectLoader.GetSpriteBySpriteHolder(tmpStr.ToString()));
+            SetSprite(ObjectLoader.GetSpriteBySpriteHolder(tmpStr.ToString()));
             image.SetNativeSize();
 
             //进度刷新

@@ -74,13 +74,13 @@ public partial class EndlessPanel : UIBoxBase
         RewType = GetElement<UIImage>("TaskBoard/GainGrid/RewType");
         RewValue = GetElement<UIText>("TaskBoard/GainGrid/RewValue");
         GainRewBtn = GetElement<UIButton>("TaskBoard/GainGrid/GainRewBtn");
-        GainRewBtn.OnBindEventClick(OnCklickGain);
+        GainRewBtn.OnBindEventClick(OnClickGain);
 
         //按钮事件绑定
-        GetElement<UIButton>("StartBtn").OnBindEventClick(OnCklickStart);
-        GetElement<UIButton>("CharaBtn").OnBindEventClick(OnCklickChara);
-        GetElement<UIButton>("PetBtn").OnBindEventClick(OnCklickPet);
-        GetElement<UIButton>("BackBtn").OnBindEventClick(OnCklickBack);
+        GetElement<UIButton>("StartBtn").OnBindEventClick(OnClickStart);
+        GetElement<UIButton>("CharaBtn").OnBindEventClick(OnClickChara);
+        GetElement<UIButton>("PetBtn").OnBindEventClick(OnClickPet);
+        GetElement<UIButton>("BackBtn").OnBindEventClick(OnClickBack);
 
         //塔的容器和任务模板
         contentRect = transform.Find("TowerScroll/Content").GetComponent<RectTransform>();

@@ -7,7 +7,7 @@ using DG.Tweening;
 
 public partial class EndlessPanel : UIBoxBase
 {
-    void OnCklickGain(GameObject go)
+    void OnClickGain(GameObject go)
     {
         GainReward();
         SetTaskBoard();
@@ -92,7 +92,7 @@ public partial class EndlessPanel : UIBoxBase
 
         //任务列表的初始化
         InitTower();
-        SortToweTasks();
+        SortTowerTasks();
 
         //任务详情界面
         SetTaskBoard();
@@ -126,7 +126,7 @@ public partial class EndlessPanel : UIBoxBase
     }
 
     //动态元素的滚动条排序
-    void SortToweTasks()
+    void SortTowerTasks()
     {
         float contentHeights = 0;
         for (int i = 0; i < TowerTasks.Count; i++)
@@ -189,9 +189,9 @@ public partial class EndlessPanel : UIBoxBase
         //领取奖励种类和数量描述
         int rewardType = ConfigDataT<MissionNoEndData>.dataMap[curTaskID].rewardType;
         int rewardNum = ConfigDataT<MissionNoEndData>.dataMap[curTaskID].rewardValue;
-        StringBuilder rewardSprit = new StringBuilder();
-        rewardSprit.AppendFormat("Image/CommonIcon/{0}", rewardType);
-        RewType.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(rewardSprit.ToString()));
+        StringBuilder rewardSprite = new StringBuilder();
+        rewardSprite.AppendFormat("Image/CommonIcon/{0}", rewardType);
+        RewType.SetSprite(ObjectLoader.GetSpriteBySpriteHolder(rewardSprite.ToString()));
         RewValue.SetText("x" + rewardNum.ToString());
 
         //设置：奖励领取按钮
@@ -254,7 +254,7 @@ public partial class EndlessPanel : UIBoxBase
         //更新任务栏
         SetTaskBoard();
     }
-    void OnCklickChara(GameObject go)
+    void OnClickChara(GameObject go)
     {
         //切换到 角色展示界面
         this.Hide();
@@ -264,16 +264,16 @@ public partial class EndlessPanel : UIBoxBase
             cPanel.Show();
         }
     }
-    void OnCklickPet(GameObject go)
+    void OnClickPet(GameObject go)
     {
     }
     //点击进入战斗
     //切换状态，Lobby界面转变为Battle界面
-    void OnCklickStart(GameObject go)
+    void OnClickStart(GameObject go)
     {
         GameStateManager.Instance.ChangeGS<GSEndless>();
     }
-    void OnCklickBack(GameObject go)
+    void OnClickBack(GameObject go)
     {
         //界面消除
         this.Hide();
@@ -291,6 +291,6 @@ public partial class EndlessPanel : UIBoxBase
         RemoveDynamicElements();
         var commonPanel = GameStateManager.Instance.pCurrentGS.GetUIPage<CommonPanel>();
         // IdleUnit comes from OnShow, so hiding before the first show would throw here.
-        IdleUnit.ReleaseSourse();
+        IdleUnit.ReleaseSource();
     }
 }

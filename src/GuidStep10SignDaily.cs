@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class GuidStep10SignDaily : GuideBase
 {
-    private UIButton SingBtn;
+    private UIButton SignBtn;
 
     /// <summary>
     /// Group 0 makes this a standalone step, saved by its own ID.
@@ -17,13 +17,13 @@ public class GuidStep10SignDaily : GuideBase
 
         GuideID = 10;
         NextGuideID = 11;
-        SingBtn = BtnClick;
+        SignBtn = BtnClick;
     }
 
     public override void Start()
     {
         base.Start();
-        ShowPanel<GuidePanel>().StartStep10(SingBtn.gameObject);
+        ShowPanel<GuidePanel>().StartStep10(SignBtn.gameObject);
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ public class GuidStep13CloseThirdPass : GuideBase
         GroupID = 3;
         GuideID = 13;
         NextGuideID = 14;
-        IsEndNut = true;
+        IsEndNode = true;
 
         this.closeBtn = closeBtn;
     }

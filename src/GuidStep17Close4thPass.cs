@@ -11,7 +11,7 @@ public class GuidStep17Close4thPass : GuideBase
         GroupID = 4;
         GuideID = 17;
         NextGuideID = 18;
-        IsEndNut = true;
+        IsEndNode = true;
         
         this.closeBtn = closeBtn;
     }

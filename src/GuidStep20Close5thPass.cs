@@ -11,7 +11,7 @@ public class GuidStep20Close5thPass : GuideBase
         GroupID = 5;
         GuideID = 20;
         NextGuideID = 21;
-        IsEndNut = true;
+        IsEndNode = true;
 
         this.closeBtn = closeBtn;
     }

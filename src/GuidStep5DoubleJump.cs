@@ -84,7 +84,7 @@ public class GuidStep5DoubleJump : GuideBase
         }
         else
         {
-            ShowPanel<GuidePanel>().End5Step();
+            ShowPanel<GuidePanel>().EndStep5();
         }
     }
 

@@ -11,7 +11,7 @@ public class GuidStep6NextPass : GuideBase
         GroupID = 1;
         GuideID = 6;
         NextGuideID = 7;
-        IsEndNut = true;
+        IsEndNode = true;
 
         this.nextBtn = nextBtn;
     }

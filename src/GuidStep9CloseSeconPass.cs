@@ -12,7 +12,7 @@ public class GuidStep9CloseSeconPass : GuideBase
         GroupID = 2;
         GuideID = 9;
         NextGuideID = 10;
-        IsEndNut = true;
+        IsEndNode = true;
 
         this.closeBtn = closeBtn;
     }

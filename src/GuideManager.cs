@@ -93,8 +93,8 @@ public class GuideManager : SystemBase
         }
         //完成当前引导
         guide.Finished();
-        // Only the step flagged IsEndNut closes its group; other steps in the group are not saved.
-        if (guide.IsEndNut)
+        // Only the step flagged IsEndNode closes its group; other steps in the group are not saved.
+        if (guide.IsEndNode)
             FinishGuideGroup(guide.GroupID);
         GuideDic.Remove(guideID);
         SystemCaller.Instance.OnEvent("useract", "guide", "2");

@@ -92,7 +92,7 @@ public class GuidePanel : UIBoxBase
     public void StartStep12(GameObject go) { Raise(go); }
     public void StartStep14(GameObject go) { Raise(go); }
 
-    public void End5Step()
+    public void EndStep5()
     {
         UnPopAllButton();
         GuideManager.Instance.FinishGuide(5);

@@ -17,7 +17,7 @@ public interface IGuide
     /// <summary>
     /// Raised by Finished; the bool reports whether completion was manual.
     /// </summary>
-    event GuideBase.FinishedHandler OnGuidFinished;
+    event GuideBase.FinishedHandler OnGuideFinished;
 
     int GuideID { get; set; }
     int NextGuideID { get; set; }
@@ -27,10 +27,10 @@ public interface IGuide
     /// <summary>
     /// When true, finishing this step marks its whole group as done, so later groups can start.
     /// </summary>
-    bool IsEndNut { get; set; }
+    bool IsEndNode { get; set; }
 }
 /// <summary>
-/// Default step: Start shows the guide overlay, Finished raises OnGuidFinished with manual set to
+/// Default step: Start shows the guide overlay, Finished raises OnGuideFinished with manual set to
 /// true.
 /// </summary>
 public class GuideBase : IGuide
@@ -39,7 +39,7 @@ public class GuideBase : IGuide
     //下一步引导
     private int nextGuideID;
 
-    private bool isEndGroupNut;
+    private bool isEndGroupNode;
 
     protected Timer mTimer;
 
@@ -47,7 +47,7 @@ public class GuideBase : IGuide
     /// GuideBase.Finished always passes true here.
     /// </summary>
     public delegate void FinishedHandler(bool manual);
-    public event GuideBase.FinishedHandler OnGuidFinished;
+    public event GuideBase.FinishedHandler OnGuideFinished;
 
     public GuideBase() { }
 
@@ -71,8 +71,8 @@ public class GuideBase : IGuide
 
     public virtual void Finished()
     {
-		if (OnGuidFinished != null)
-			OnGuidFinished(true);
+		if (OnGuideFinished != null)
+			OnGuideFinished(true);
     }    
 
     protected virtual void OnUpdate(float deltaTime)
@@ -158,9 +158,9 @@ public class GuideBase : IGuide
         set;
     }
 
-    public bool IsEndNut
+    public bool IsEndNode
     {
-        get { return isEndGroupNut; }
-        set { isEndGroupNut = value; }
+        get { return isEndGroupNode; }
+        set { isEndGroupNode = value; }
     }
 }

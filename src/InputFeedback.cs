@@ -60,13 +60,13 @@ public class InputFeedback : SystemBase
                 Vector2 pos = Vector2.zero;
                 // Converts the screen point into canvas-local space; anchoredPosition needs local
                 // coordinates, not pixels.
-                RectTransformUtility.ScreenPointToLocalPointInRectangle(UIManager.Instance.pCanvase.transform as RectTransform, position, UIManager.Instance.pUICamera, out pos);
+                RectTransformUtility.ScreenPointToLocalPointInRectangle(UIManager.Instance.pCanvas.transform as RectTransform, position, UIManager.Instance.pUICamera, out pos);
                 position = pos;
 
                 var feedBackTrans = SpawnManager.Instance.SpawnItemByPath(FEED_BACK_PATH, PoolName.InputFeedBack) as RectTransform;
                 // Passing false keeps the local layout rather than the world position, so
                 // anchoredPosition below is read in canvas space.
-                feedBackTrans.SetParent(UIManager.Instance.pCanvase.transform, false);
+                feedBackTrans.SetParent(UIManager.Instance.pCanvas.transform, false);
 
                 feedBackTrans.anchoredPosition = position;
 

@@ -38,16 +38,16 @@ public class MiscUIAnimation
         Vector2 pos = RectTransformUtility.WorldToScreenPoint(CameraManager.Instance.pMainCamera.pCamera, v3);
         // The screen point is divided by that factor and y is negated, so (300, 600) with factor
         // 0.5 becomes (600, -1200, 0).
-        Vector3 taginalpos = new Vector3(pos.x / mCurScreen, -(pos.y / mCurScreen), 0);
-        Vector3 tv3 = taginalpos + new Vector3(100, -200, 0);
+        Vector3 targetPos = new Vector3(pos.x / mCurScreen, -(pos.y / mCurScreen), 0);
+        Vector3 tv3 = targetPos + new Vector3(100, -200, 0);
 
-        UITweenPosition.Begin(WaveObject, 1f, taginalpos, Vector3.zero, null);
+        UITweenPosition.Begin(WaveObject, 1f, targetPos, Vector3.zero, null);
     }
 
     /// <summary>
     /// 结算面板 + 分数
     /// </summary>
-    static public void BounsFontShow(Transform parent, int score = 5, string prefabObject = null)
+    static public void BonusFontShow(Transform parent, int score = 5, string prefabObject = null)
     {
         GameObject go;
         ResGameObject resGameObject = ObjectLoader.LoadGameObject(prefabObject, true);

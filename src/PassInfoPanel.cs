@@ -16,7 +16,7 @@ public class PassInfoPanel : UIBoxBase
     private UIText HighScore;
     private UIText CurLvRange;
 
-    private UIText ScorIncValue;    // 分数加成值
+    private UIText ScoreIncValue;    // 分数加成值
     private UIText GoldIncValue;    // 金币加成值
 
     private UIButton StartBtn;      //开始游戏按钮
@@ -51,7 +51,7 @@ public class PassInfoPanel : UIBoxBase
         HighScore = GetElement<UIText>("DetailBoard/HighScore/Text");
         CurLvRange = GetElement<UIText>("DetailBoard/CurLvRange/Text");
 
-        ScorIncValue = GetElement<UIText>("IdleBoard/PowerUp/ScorIncValue");
+        ScoreIncValue = GetElement<UIText>("IdleBoard/PowerUp/ScorIncValue");
         GoldIncValue = GetElement<UIText>("IdleBoard/PowerUp/GoldIncValue");
 
         GetElement<UIButton>("IdleBoard/RoleBtn").OnBindEventClick(OnClickRole);
@@ -93,7 +93,7 @@ public class PassInfoPanel : UIBoxBase
         // can be put back when the panel closes.
         OnshowRoleID = DataCenter.Instance.RoleDataHandle.curRoleID;
         curPassID = DataCenter.Instance.PassData.curGamePass;    //关卡显示
-        DLPassSelectPanel dlpassSelet = GameStateManager.Instance.pCurrentGS.GetUIPage<DLPassSelectPanel>();
+        DLPassSelectPanel dlpassSelect = GameStateManager.Instance.pCurrentGS.GetUIPage<DLPassSelectPanel>();
 
         //目标满意度
         List<int> goals = new List<int>();
@@ -153,7 +153,7 @@ public class PassInfoPanel : UIBoxBase
         int bindid = RoleHandler.BindIdWithLevel(OnshowRoleID );
         int scoreInc = (int)ConfigDataT<RoleAttrData>.dataMap[bindid].scoreAdd;
         int goldInc = (int)ConfigDataT<RoleAttrData>.dataMap[bindid].goldAdd;
-        ScorIncValue.SetText(scoreInc.ToString());
+        ScoreIncValue.SetText(scoreInc.ToString());
         GoldIncValue.SetText(goldInc.ToString());
 
         #endregion
@@ -167,10 +167,10 @@ public class PassInfoPanel : UIBoxBase
     private void OnBack(GameObject go)
     {
         Hide();
-        DLPassSelectPanel dlpassSelet = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<DLPassSelectPanel>();
-        if (null != dlpassSelet)
+        DLPassSelectPanel dlpassSelect = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<DLPassSelectPanel>();
+        if (null != dlpassSelect)
         {
-            dlpassSelet.Show();
+            dlpassSelect.Show();
         }
     }
 
@@ -220,7 +220,7 @@ public class PassInfoPanel : UIBoxBase
         CommonPanel comPanel = GameStateManager.Instance.pCurrentGS.GetUIPage<CommonPanel>();
         // Releases the models created in OnShow; without this, each reopening would leave another
         // set behind.
-        IdlesUnit.ReleaseSourse();
+        IdlesUnit.ReleaseSource();
 
     }
 }

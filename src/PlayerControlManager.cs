@@ -59,7 +59,7 @@ public class PlayerControlManager : SystemBase
     {
         base.OnSystemUpdate(deltaTime);
 
-        UpdataInput();
+        UpdateInput();
     }
 
     EGestureType gesture = EGestureType.None;
@@ -74,7 +74,7 @@ public class PlayerControlManager : SystemBase
     /// Detects one swipe per press: a direction fires once its offset from the press point passes
     /// the threshold, then further movement is ignored until the next press or touch.
     /// </summary>
-    void UpdataInput()
+    void UpdateInput()
     {
         VertInput = 0;
         if (bControllable)

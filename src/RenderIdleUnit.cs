@@ -48,7 +48,7 @@ public class RenderIdleUnit
         mStage.transform.localPosition = new Vector3(x, 0, 0);
     }
 
-    public void ReleaseSourse()
+    public void ReleaseSource()
     {
         Object.Destroy(mStage);
         mIdles.Clear();

@@ -11,7 +11,7 @@ public class UIImage : UIElement
         image = GetComponent<Image>();
     }
 
-    public void SetSprit(Sprite sprite)
+    public void SetSprite(Sprite sprite)
     {
         image.sprite = sprite;
     }

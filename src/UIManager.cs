@@ -14,7 +14,7 @@ public class UIManager : SingletonNoMono<UIManager>
     /// <summary>
     /// The canvas on the object "Canvas", made again when the scene lost it.
     /// </summary>
-    public Canvas pCanvase
+    public Canvas pCanvas
     {
         get
         {
@@ -39,7 +39,7 @@ public class UIManager : SingletonNoMono<UIManager>
 
     public Transform GetCanvasTrans()
     {
-        return pCanvase.transform;
+        return pCanvas.transform;
     }
 
     public T GetUIPage<T>() where T : UIBoxBase

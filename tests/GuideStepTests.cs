@@ -36,7 +36,7 @@ public class GuideStepTests : GameTest
         DataCenter.Instance.RoleDataHandle.AddRoleLevel(3101, 59);
         GuidStep15AutoPassInfo step15 = new GuidStep15AutoPassInfo();
         bool finished = false;
-        step15.OnGuidFinished += manual => finished = manual;
+        step15.OnGuideFinished += manual => finished = manual;
         GuideManager.Instance.StartGuide(step15);
         Assert.IsType<GuidStep16Start4thPass>(GuideManager.Instance.CurGuide);
         Assert.Equal(4, DataCenter.Instance.PassData.curGamePass);

@@ -79,16 +79,16 @@ public class PageTests : GameTest
         Player.DLPropDataInfo[20013] = 12;
         Player.DLPropDataInfo[20009] = 4;
         DLActiviyExplicationPanel page = Open<DLActiviyExplicationPanel>();
-        page.setparam(3);
+        page.SetParam(3);
         Assert.Equal("Collect phone credit and totems in the runs and exchange them.", Text("DLActiviyExplicationPanel/ContextTxt"));
         Assert.Equal("已搜集话费：12/50元", Text("DLActiviyExplicationPanel/ContextTxtEx1"));
         Assert.Equal("已搜集图腾：4/50个", Text("DLActiviyExplicationPanel/ContextTxtEx2"));
 
-        page.setparam(2);
+        page.SetParam(2);
         Assert.Equal("已搜集话费：12/50元", Text("DLActiviyExplicationPanel/ContextTxtEx1"));
         Assert.Equal("", Text("DLActiviyExplicationPanel/ContextTxtEx2"));
 
-        page.setparam(1);
+        page.SetParam(1);
         Assert.Equal("Sign in every day for a gift.", Text("DLActiviyExplicationPanel/ContextTxt"));
         Assert.Equal("", Text("DLActiviyExplicationPanel/ContextTxtEx1"));
         Click("DLActiviyExplicationPanel/SureBtn");

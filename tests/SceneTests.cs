@@ -136,7 +136,7 @@ public class SceneTests : GameTest
     public void Popups_LiveAsLongAsTheirTween_EffectsAsTheirParticles_LoopingOnesStay()
     {
         Transform canvas = UIManager.Instance.GetCanvasTrans();
-        MiscUIAnimation.BounsFontShow(canvas, 7, "Prefabs/Test/Bouns");
+        MiscUIAnimation.BonusFontShow(canvas, 7, "Prefabs/Test/Bouns");
         MiscUIAnimation.UpdateScoreShow(canvas, 3, "Prefabs/Test/Score");
         MiscUIAnimation.UpdateScoreShow(canvas, 3, "Prefabs/Test/None");
         GameObject bouns = Ui("BounsOB");
