@@ -61,15 +61,15 @@ public class DLActiviyExplicationPanel :UIBoxBase
         {
             // Shows DLPropDataInfo[20013] against maxRMBtoexchange, so 12 of 50 reads
             // "已搜集话费：12/50元".
-            string mContextTxtEx= "已搜集话费：" + DataCenter.Instance.PlayerData.DLPropDataInfo[20013] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "元";
-            ContextTxtEx1.SetText(mContextTxtEx);
+            string contextTxtEx= "已搜集话费：" + DataCenter.Instance.PlayerData.DLPropDataInfo[20013] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "元";
+            ContextTxtEx1.SetText(contextTxtEx);
          }else if(index == 3)
         {
-            string mContextTxtEx = "已搜集话费：" + DataCenter.Instance.PlayerData.DLPropDataInfo[20013] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "元";
-            ContextTxtEx1.SetText(mContextTxtEx);
+            string contextTxtEx = "已搜集话费：" + DataCenter.Instance.PlayerData.DLPropDataInfo[20013] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "元";
+            ContextTxtEx1.SetText(contextTxtEx);
 
-            string mContextTxtEx2 = "已搜集图腾：" + DataCenter.Instance.PlayerData.DLPropDataInfo[20009] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "个";
-            ContextTxtEx2.SetText(mContextTxtEx2);
+            string contextTxtEx2 = "已搜集图腾：" + DataCenter.Instance.PlayerData.DLPropDataInfo[20009] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "个";
+            ContextTxtEx2.SetText(contextTxtEx2);
         }
     }
    

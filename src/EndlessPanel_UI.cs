@@ -44,7 +44,7 @@ public partial class EndlessPanel : UIBoxBase
     UITaskItem curSelectTask;
     List<UITaskItem> TowerTasks;
     /// <summary>
-    /// Gap between floors in the tower layout; also used as the offset below the first floor.
+    /// Gap between floors in the tower layout.
     /// </summary>
     public int Space;
 

@@ -84,7 +84,7 @@ public partial class EndlessPanel : UIBoxBase
         //无尽之塔的搭配角色标识
         int endlessCarryID = 50001;
         var carryIdle = IdleUnit.AddIdle(endlessCarryID, new Vector3(0.9f, 0.4f, 0.0f));
-            carryIdle.SetTrigger("ShowTrigger");
+        carryIdle.SetTrigger("ShowTrigger");
 
         //UI元素初始化
         //立绘显示
@@ -227,7 +227,7 @@ public partial class EndlessPanel : UIBoxBase
         DateTime now = DateTime.Now;
         // Moves to Monday, with Sunday at 0 going forward one day, for example from Wednesday back
         // two days, and from Sunday forward to the next Monday.
-        now = now.AddDays((double)(1 - Convert.ToInt32(now.DayOfWeek.ToString("d"))));
+        now = now.AddDays(1 - (int)now.DayOfWeek);
         DateTime lastTime = new DateTime(now.Year, now.Month, now.Day, 6, 0, 0);
         // Monday 06:00 still in the future, as on Sunday or early on Monday, falls back a week so
         // the result is never later than now.

@@ -45,7 +45,7 @@ public enum EBossLogicType
     /// <summary>
     /// Starts at 1000, so the values run from Taunt at 1001 to Enter at 1004.
     /// </summary>
-    Stand = 0x3e8,
+    Stand = 1000,
     Taunt,
     Attack,
     Dead,

@@ -18,7 +18,7 @@ using System;using System.Collections;using System.Text;using DG.Tweening;using 
         Star2 = Root.Find ("Star2").gameObject;
         Star3 = Root.Find ("Star3").gameObject;
         // Dsc stays null if "Dsc" has no Text component.
-        Dsc = Root.Find ("Dsc").GetComponent (typeof(UnityEngine.UI.Text)) as UnityEngine.UI.Text;
+        Dsc = Root.Find ("Dsc").GetComponent<UnityEngine.UI.Text> ();
     }
 
     /// <summary>

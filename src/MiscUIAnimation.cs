@@ -56,7 +56,7 @@ public class MiscUIAnimation
         {
             // Instantiate runs before resGameObject.Destroy so the copy is made while the loaded
             // prefab is still held.
-            go = GameObject.Instantiate(resGameObject.pPrefab) as GameObject;
+            go = GameObject.Instantiate(resGameObject.pPrefab);
             go.name = "BounsOB";
             go.SetActive(true);
             resGameObject.Destroy();
@@ -92,7 +92,7 @@ public class MiscUIAnimation
         float dt = 3f;
         if (resGameObject != null)
         {
-            go = GameObject.Instantiate(resGameObject.pPrefab) as GameObject;
+            go = GameObject.Instantiate(resGameObject.pPrefab);
             go.name = "ObScore";
             go.SetActive(true);
             resGameObject.Destroy();
@@ -133,7 +133,7 @@ public class MiscUIAnimation
 
         if (resGameObject != null)
         {
-            obscore = GameObject.Instantiate(resGameObject.pPrefab) as GameObject;
+            obscore = GameObject.Instantiate(resGameObject.pPrefab);
             obscore.name = name;
             obscore.SetActive(true);
             resGameObject.Destroy();
@@ -177,7 +177,7 @@ public class MiscUIAnimation
 
         if (resGameObject != null)
         {
-            obscore = GameObject.Instantiate(resGameObject.pPrefab) as GameObject;
+            obscore = GameObject.Instantiate(resGameObject.pPrefab);
             obscore.name = name;
             obscore.SetActive(true);
             resGameObject.Destroy();

@@ -240,11 +240,6 @@ namespace UnityEngine
         {
             return mGameObject.GetComponent<T>();
         }
-
-        public Component GetComponent(Type type)
-        {
-            return mGameObject.GetComponent(type);
-        }
     }
 
     public class Behaviour : Component
